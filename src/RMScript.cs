@@ -435,9 +435,8 @@ public partial class RMScript : RandomMap
         dangerousHerd.AddConstraint(dangerousConstraint);
         dangerousHerd.AddConstraint(questConstraint);
 
-        // Because the loop starts at 1, this places 3 * m_MapSizeMultiplier - 1 herds. For
-        // example, a multiplier of 2 gives 5.
-        for (int i = 1; i < 3 * m_MapSizeMultiplier; i++)
+        // This places 3 * m_MapSizeMultiplier herds. For example, a multiplier of 2 gives 6.
+        for (int i = 0; i < 3 * m_MapSizeMultiplier; i++)
         {
             dangerousHerd.PlaceAtLoc(0, .5f, .5f, 1);
         }
@@ -538,7 +537,7 @@ public partial class RMScript : RandomMap
 
     public void TriggerEffect_PlayerDestroyAllUnits(int playerID)
     {
-        RandomMap.AddTriggerEffect("Player Destroy All Buildings");
+        RandomMap.AddTriggerEffect("Player Destroy All Units");
         RandomMap.SetTriggerEffectParamInt("Player", playerID, false);
     }
 
