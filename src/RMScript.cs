@@ -287,8 +287,8 @@ public partial class RMScript : RandomMap
             // cap of 2..4. For example, 250 tiles gives 0.5 and a cap of 3.0, and the height is
             // random between 2.0 and that cap.
             float zeroThru1 = (hillSize-100)/300.0f;   // scale 0...1
-            float maxHillSize = 2.0f + zeroThru1 * 2; // scale 2...4
-            float h = RandomMap.RandFloat(2.0f, maxHillSize);
+            float maxHillHeight = 2.0f + zeroThru1 * 2; // scale 2...4
+            float h = RandomMap.RandFloat(2.0f, maxHillHeight);
             hills.SetBaseHeight(h);
             hills.SetElevationType(ElevationType.ELEVATION_NONE);
             hills.SetElevationEdgeFalloffDist(6.0f);
