@@ -354,7 +354,7 @@ public partial class RMScript : RandomMap
 
         //Text
         RandomMap.SetStatusText("", 0.70f);
-        int numberPlayers = base.cNumberNonGaiaPlayers;
+        int numberPlayers = cNumberNonGaiaPlayers;
 
         // GOLD
         int numGold = (4 * numberPlayers);
